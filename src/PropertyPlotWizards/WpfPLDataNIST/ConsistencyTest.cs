@@ -919,7 +919,7 @@ namespace WpfPLDataNIST
 
                     if (bsame[ip] == false)
                     {
-                        _wizardPlot.PlotVal.set_Label(ip, WpfPLDataResources.GE_RT_x1_x2_data);
+                        _wizardPlot.PlotVal.set_Label(ip, WpfPLDataResources.GE_RT_x1_x2_curve);
                         _wizardPlot.PlotVal.set_CurveStyle(ip, CurveStyles.CurveXYStyle);
                         bsame[ip] = true;
                     }
@@ -1327,6 +1327,35 @@ namespace WpfPLDataNIST
             }
 
             return bOK;
+        }
+
+        private void SetAxisTitles()
+        {
+            this._wizardPlot.PlotVal.XAxisTitle = string.Format(WpfPLDataResources.Composition_Axis_Title, MoleType, _componentId);
+            switch (this._wizardPlot.basis)
+            {
+                case (int)PlotType.HERINGTON:
+                    this._wizardPlot.PlotVal.YAxisTitle = WpfPLDataResources.LnGamma12_Axis_Title;
+                    break;
+                case (int)PlotType.VANNESS:
+                case (int)PlotType.EOS:
+                case (int)PlotType.ENDPOINTS:
+                    if (_PlotTypeFlag == (int)TempOrPres.TEMPERATURE)
+                        this._wizardPlot.PlotVal.YAxisTitle = string.Format(WpfPLDataResources.Temperature_Axis_Title, TempUnit);
+                    else
+                        this._wizardPlot.PlotVal.YAxisTitle = string.Format(WpfPLDataResources.Pressure_Axis_Title, PresUnit);
+                    break;
+                case (int)PlotType.INFINITEDILUTION:
+                    this._wizardPlot.PlotVal.YAxisTitle = WpfPLDataResources.LnGamma_Axis_Title;
+                    break;
+                case (int)PlotType.POINT:
+                case (int)PlotType.VANNDEV:
+                case (int)PlotType.EOSDEV:
+                    this._wizardPlot.PlotVal.YAxisTitle = WpfPLDataResources.Deviation_Axis_Title;
+                    break;
+                default:
+                    break;
+            }
         }
 
         private void SetWindowTitle()

@@ -815,6 +815,152 @@ namespace WpfPLDataNIST
 
         }
 
+        public void UpdateWizardData()
+        {
+            string rawPropert = _AllDataArray[6] as string;
+            int NPRE = rawPropert == "Binary VLE" ? 0 : 3;
+            string xLabel = string.Format(WpfPLDataResources.Curve_X, _componentId);
+            string yLabel = string.Format(WpfPLDataResources.Curve_Y, _componentId);
+            string x2Label = string.Format(WpfPLDataResources.Curve_X2, _componentId);
+            bool bKeepNegative = false;
+
+            // Each curve: its label, its y values and its x values
+            var curves = new List<Tuple<string, ArrayList, ArrayList>>();
+            switch (_wizardPlot.basis)
+            {
+                case (int)WizardPlotBasisTypes.TempXY:
+                    curves.Add(Tuple.Create(xLabel, DataRun(2), MoleFractions(1)));
+                    curves.Add(Tuple.Create(yLabel, DataRun(2), MoleFractions(3)));
+                    break;
+                case (int)WizardPlotBasisTypes.PresXY:
+                    curves.Add(Tuple.Create(xLabel, DataRun(NPRE), MoleFractions(1)));
+                    curves.Add(Tuple.Create(yLabel, DataRun(NPRE), MoleFractions(3)));
+                    break;
+                case (int)WizardPlotBasisTypes.TempX:
+                    curves.Add(Tuple.Create(xLabel, DataRun(2), MoleFractions(1)));
+                    break;
+                case (int)WizardPlotBasisTypes.PresX:
+                    curves.Add(Tuple.Create(xLabel, DataRun(NPRE), MoleFractions(1)));
+                    break;
+                case (int)WizardPlotBasisTypes.YvsX:
+                    curves.Add(Tuple.Create(yLabel, MoleFractions(3), MoleFractions(1)));
+                    break;
+                case (int)WizardPlotBasisTypes.TempXX:
+                    curves.Add(Tuple.Create(xLabel, DataRun(2), MoleFractions(1)));
+                    curves.Add(Tuple.Create(x2Label, DataRun(2), MoleFractions(0)));
+                    break;
+                case (int)WizardPlotBasisTypes.PresXX:
+                    curves.Add(Tuple.Create(xLabel, DataRun(NPRE), MoleFractions(1)));
+                    curves.Add(Tuple.Create(x2Label, DataRun(NPRE), MoleFractions(0)));
+                    break;
+                case (int)WizardPlotBasisTypes.PropvsX:
+                    curves.Add(Tuple.Create(_propertyId, DataRun(0), MoleFractions(1)));
+                    bKeepNegative = rawPropert == "Excess enthalpy";
+                    break;
+                case (int)WizardPlotBasisTypes.PropvsTemp:
+                case (int)WizardPlotBasisTypes.SinglePropvsTemp:
+                    curves.Add(Tuple.Create(_propertyId, DataRun(0), DataRun(2)));
+                    bKeepNegative = rawPropert == "Excess enthalpy";
+                    break;
+                default:
+                    break;
+            }
+
+            int n_points = 0;
+            foreach (var curve in curves)
+                n_points = Math.Max(n_points, Math.Min(curve.Item2.Count, curve.Item3.Count));
+
+            _wizardPlot.RemoveAllDependentVariable();
+            _wizardPlot.PlotVal.NVariables = curves.Count;
+            _wizardPlot.PlotVal.NXVariables = curves.Count;
+            _wizardPlot.PlotVal.NPoints = n_points;
+
+            for (int ip = 0; ip < curves.Count; ip++)
+            {
+                _wizardPlot.PlotVal.set_Label(ip, curves[ip].Item1);
+                _wizardPlot.PlotVal.set_CurveStyle(ip, CurveStyles.CurveSquarefilledStyle);
+                ArrayList ydata = curves[ip].Item2;
+                ArrayList xdata = curves[ip].Item3;
+                for (int k = 0; k < Math.Min(ydata.Count, xdata.Count); k++)
+                {
+                    double x = Convert.ToDouble(xdata[k]);
+                    double y = Convert.ToDouble(ydata[k]);
+                    // A negative value marks a missing point
+                    if (x >= 0 && (y >= 0 || bKeepNegative))
+                    {
+                        _wizardPlot.PlotVal.set_XData(ip, k, 0, x);
+                        _wizardPlot.PlotVal.set_YData(ip, k, 0, y);
+                    }
+                }
+            }
+
+            SetWindowTitle();
+            SetAxisTitles();
+            _wizardPlot.set_ErrorStatus((int)ERRORSTATUS.HAS_DATA, false);
+        }
+
+        // The values of entry iData; at dimension 0, the last run present, as the checks read it
+        private ArrayList DataRun(int iData)
+        {
+            ArrayList data = _AllDataArray[iData] as ArrayList;
+            if ((int)_AllDataArray[9] != 0)
+                return data;
+            ArrayList datarun = new ArrayList();
+            for (int i = 0; i < 4; i++)
+            {
+                if (data[i] != null)
+                    datarun = data[i] as ArrayList;
+            }
+            return datarun;
+        }
+
+        // Mole fractions of the chosen component in entry iData: the second component's are 1 - value
+        private ArrayList MoleFractions(int iData)
+        {
+            ArrayList data = _AllDataArray[iData] as ArrayList;
+            if (ComponentList.IndexOf(_componentId) != 1)
+                return data;
+            ArrayList fractions = new ArrayList();
+            foreach (object value in data)
+            {
+                double d = Convert.ToDouble(value);
+                fractions.Add(d < 0 ? d : 1.0 - d);
+            }
+            return fractions;
+        }
+
+        private void SetAxisTitles()
+        {
+            string sTemp = string.Format(WpfPLDataResources.Temperature_Axis_Title, TempUnit);
+            string sPres = string.Format(WpfPLDataResources.Pressure_Axis_Title, PresUnit);
+            string sProp = string.Format(WpfPLDataResources.Property_Axis_Title, _propertyId, _AllDataArray[7]);
+            _wizardPlot.PlotVal.XAxisTitle = string.Format(WpfPLDataResources.Composition_Axis_Title, MoleType, _componentId);
+            switch (_wizardPlot.basis)
+            {
+                case (int)WizardPlotBasisTypes.TempXY:
+                case (int)WizardPlotBasisTypes.TempX:
+                case (int)WizardPlotBasisTypes.TempXX:
+                    _wizardPlot.PlotVal.YAxisTitle = sTemp;
+                    break;
+                case (int)WizardPlotBasisTypes.PresXY:
+                case (int)WizardPlotBasisTypes.PresX:
+                case (int)WizardPlotBasisTypes.PresXX:
+                    _wizardPlot.PlotVal.YAxisTitle = sPres;
+                    break;
+                case (int)WizardPlotBasisTypes.YvsX:
+                    _wizardPlot.PlotVal.YAxisTitle = string.Format(WpfPLDataResources.VaporMoleFraction_Axis_Title, _componentId);
+                    break;
+                case (int)WizardPlotBasisTypes.PropvsX:
+                    _wizardPlot.PlotVal.YAxisTitle = sProp;
+                    break;
+                case (int)WizardPlotBasisTypes.PropvsTemp:
+                case (int)WizardPlotBasisTypes.SinglePropvsTemp:
+                    _wizardPlot.PlotVal.XAxisTitle = sTemp;
+                    _wizardPlot.PlotVal.YAxisTitle = sProp;
+                    break;
+            }
+        }
+
         private string PressureAmtUnits()
         {
             string retUnit = string.Empty;

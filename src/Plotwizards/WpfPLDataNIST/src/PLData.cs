@@ -32,6 +32,7 @@ namespace WpfPLDataNIST
         static string[] supportedTypes = new string[] { "T-xy", "P-xy", "T-x", "P-x", "y-x", "T-xx", "P-xx", "Prop-x", "Prop-T", "Herington", "VanNess", "Point", "Infinite", "EOS", "Endpoint", "VanNDev", "EOSDev" };
         static List<PWRPlotType> _lspwrTypes = new List<PWRPlotType>();
         private IHWizardPlot _tempWizard;
+        private PWRParser _pwrParser;
 
         private ArrayList _DataArray1;      // A list of names
         private ArrayList _AllDataArray;

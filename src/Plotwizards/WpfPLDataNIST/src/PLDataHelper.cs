@@ -160,7 +160,7 @@ namespace WpfPLDataNIST
             }
         }
         // Helper function to join a collection of strings along with a delimiter
-        public string Join(List<string> xW, string sFill, bool bTrail)
+        public string Join(List<string> xW, string sFill, bool bTrail = false)
         {
             string rVal = "";
 

@@ -8,10 +8,10 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Windows;
 
-using BelneLia.LanroVex.Localization.WpfPlotWizards;
+using AspenTech.AspenPlus.Localization.WpfPlotWizards;
 
-using BelneLia.LanroVex.Happ;
-using BelneLia.LanroVex.Infrastructure;
+using AspenTech.AspenPlus.Happ;
+using AspenTech.AspenPlus.Infrastructure;
 
 namespace WpfPLDataNIST
 {
@@ -238,6 +238,13 @@ namespace WpfPLDataNIST
             _wizardPlot.PlotVal.Title = sgenTitle;
         }
 
+
+        // Draws nothing where the data don't fit a triangular diagram, and reports it
+        public void UpdateWizardData()
+        {
+            _wizardPlot.RemoveAllDependentVariable();
+            _wizardPlot.set_ErrorStatus((int)ERRORSTATUS.HAS_DATA, !Build_CandidateList());
+        }
 
         // Count the # of element of a variable
         private int CountFor(string sName)
