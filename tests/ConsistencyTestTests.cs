@@ -1,3 +1,4 @@
+using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using AspenTech.AspenPlus.Happ;
@@ -23,6 +24,24 @@ public class ConsistencyTestTests
         Assert.Equal(x, xy[0], 9);
         Assert.Equal(y, xy[1], 9);
         Assert.EndsWith("TDE node", plot.Title);
+    }
+
+    [Fact]
+    public void EndpointLeavesOutOnlyTheCurvesWithoutValues()
+    {
+        ArrayList data = Consistency(2);
+        ((ArrayList)data[0])[21] = L(353.3, 0.0, 383.8, 0.0);
+        HPlotVal plot = Draw(data, "Endpoint");
+        Assert.Equal("Pure component vapor pressure", plot.Curves[2].Label);
+        Assert.Equal(new[] { 1.0, 353.3 }, plot.Curves[2].Points[0]);
+        Assert.Equal("Liquid/vapor mole fraction benzene", plot.XAxisTitle);
+        ((ArrayList)data[0])[21] = L(0.0, -1.0, 0.0, 383.5);
+        plot = Draw(data, "Endpoint");
+        Assert.Equal(new[] { "Experimental data (bubble)", "Experimental data (dew)", "Endpoint" }, plot.Curves.Values.Select(c => c.Label));
+        ((ArrayList)data[0])[20] = null;
+        plot = Draw(data, "Endpoint");
+        Assert.Equal(new[] { "Experimental data (bubble)", "Endpoint" }, plot.Curves.Values.Select(c => c.Label));
+        Assert.Equal(new[] { 0.0, 383.5 }, plot.Curves[1].Points[0]);
     }
 
     [Fact]

@@ -1096,91 +1096,91 @@ namespace WpfPLDataNIST
                     }
                     ip++;
 
-                    if (ArrayT6Y1Expt == null || (typeTemp == (int)TempOrPres.TEMPERATURE && ArrayT2TExpt == null) || (typeTemp == (int)TempOrPres.PRESSURE && ArrayT2PExpt == null))
-                        return;
-
-                    if (bsame[ip] == false)
+                    if (ArrayT6Y1Expt != null)
                     {
-                        _wizardPlot.PlotVal.set_Label(ip, WpfPLDataResources.Expt_data_dew);
-                        _wizardPlot.PlotVal.set_CurveStyle(ip, CurveStyles.CurveSquarefilledStyle);
-                        bsame[ip] = true;
+                        if (bsame[ip] == false)
+                        {
+                            _wizardPlot.PlotVal.set_Label(ip, WpfPLDataResources.Expt_data_dew);
+                            _wizardPlot.PlotVal.set_CurveStyle(ip, CurveStyles.CurveSquarefilledStyle);
+                            bsame[ip] = true;
+                        }
+                        for (int i = 0; i < ArrayT6Y1Expt.Count; i++)
+                        {
+                            int k = i;
+                            double x = double.Parse(ArrayT6Y1Expt[i].ToString());
+                            double y = 0.0;
+                            if (typeTemp == (int)TempOrPres.TEMPERATURE)
+                            {
+                                y = double.Parse(ArrayT2TExpt[i].ToString());
+                            }
+                            else
+                            {
+                                y = double.Parse(ArrayT2PExpt[i].ToString());
+                            }
+                            if (x >= 0 && y >= 0)
+                            {
+                                _wizardPlot.PlotVal.set_XData(ip, k, 0, x);
+                                _wizardPlot.PlotVal.set_YData(ip, k, 0, y);
+                            }
+                        }
+                        ip++;
                     }
-                    for (int i = 0; i < ArrayT6Y1Expt.Count; i++)
-                    {
-                        int k = i;
-                        double x = double.Parse(ArrayT6Y1Expt[i].ToString());
-                        double y = 0.0;
-                        if (typeTemp == (int)TempOrPres.TEMPERATURE)
-                        {
-                            y = double.Parse(ArrayT2TExpt[i].ToString());
-                        }
-                        else
-                        {
-                            y = double.Parse(ArrayT2PExpt[i].ToString());
-                        }
-                        if (x >= 0 && y >= 0)
-                        {
-                            _wizardPlot.PlotVal.set_XData(ip, k, 0, x);
-                            _wizardPlot.PlotVal.set_YData(ip, k, 0, y);
-                        }
-                    }
-                    ip++;
 
                     double x1IncondPhase = double.Parse(ArrayT6End[1].ToString());
                     double x2LiqPhase = double.Parse(ArrayT6End[3].ToString());
-                    if (ArrayT6End == null || (x1IncondPhase < 0 && x2LiqPhase < 0))
-                        return;
+                    if (ArrayT6End != null && (x1IncondPhase > 0 || x2LiqPhase > 0))
+                    {
+                        if (bsame[ip] == false)
+                        {
+                            _wizardPlot.PlotVal.set_Label(ip, WpfPLDataResources.Endpoint);
+                            _wizardPlot.PlotVal.set_CurveStyle(ip, CurveStyles.CurveSquarefilledStyle);
+                            bsame[ip] = true;
+                        }
 
-                    if (bsame[ip] == false)
-                    {
-                        _wizardPlot.PlotVal.set_Label(ip, WpfPLDataResources.Endpoint);
-                        _wizardPlot.PlotVal.set_CurveStyle(ip, CurveStyles.CurveSquarefilledStyle);
-                        bsame[ip] = true;
+                        double xplot = 1.0;
+                        double yplot = 0.0;
+                        int s = 0;
+                        if (x1IncondPhase > 0)
+                        {
+                            _wizardPlot.PlotVal.set_XData(ip, s, 0, xplot);
+                            _wizardPlot.PlotVal.set_YData(ip, s, 0, x1IncondPhase);
+                            ++s;
+                        }
+                        if (x2LiqPhase > 0)
+                        {
+                            _wizardPlot.PlotVal.set_XData(ip, s, 0, yplot);
+                            _wizardPlot.PlotVal.set_YData(ip, s, 0, x2LiqPhase);
+                        }
+                        ip++;
                     }
-
-                    double xplot = 1.0;
-                    double yplot = 0.0;
-                    int s = 0;
-                    if (x1IncondPhase > 0)
-                    {
-                        _wizardPlot.PlotVal.set_XData(ip, s, 0, xplot);
-                        _wizardPlot.PlotVal.set_YData(ip, s, 0, x1IncondPhase);
-                        ++s;
-                    }
-                    if (x2LiqPhase > 0)
-                    {
-                        _wizardPlot.PlotVal.set_XData(ip, s, 0, yplot);
-                        _wizardPlot.PlotVal.set_YData(ip, s, 0, x2LiqPhase);
-                    }
-                    ip++;
 
                     double y1Phase = double.Parse(ArrayT6End[0].ToString());
                     double y2Phase = double.Parse(ArrayT6End[2].ToString());
-                    if (ArrayT6End == null || (y1Phase < 0 && y2Phase < 0))
-                        return;
+                    if (ArrayT6End != null && (y1Phase > 0 || y2Phase > 0))
+                    {
+                        if (bsame[ip] == false)
+                        {
+                            _wizardPlot.PlotVal.set_Label(ip, WpfPLDataResources.PureVaporPressure);
+                            _wizardPlot.PlotVal.set_CurveStyle(ip, CurveStyles.CurveSquarefilledStyle);
+                            bsame[ip] = true;
+                        }
 
-                    if (bsame[ip] == false)
-                    {
-                        _wizardPlot.PlotVal.set_Label(ip, WpfPLDataResources.PureVaporPressure);
-                        _wizardPlot.PlotVal.set_CurveStyle(ip, CurveStyles.CurveSquarefilledStyle);
-                        bsame[ip] = true;
+                        double xpt = 1.0;
+                        double ypt = 0.0;
+                        int k1 = 0;
+                        if (y1Phase > 0)
+                        {
+                            _wizardPlot.PlotVal.set_XData(ip, k1, 0, xpt);
+                            _wizardPlot.PlotVal.set_YData(ip, k1, 0, y1Phase);
+                            ++k1;
+                        }
+                        if (y2Phase > 0)
+                        {
+                            _wizardPlot.PlotVal.set_XData(ip, k1, 0, ypt);
+                            _wizardPlot.PlotVal.set_YData(ip, k1, 0, y2Phase);
+                        }
+                        ip++;
                     }
-
-                    double xpt = 1.0;
-                    double ypt = 0.0;
-                    int k1 = 0;
-                    if (y1Phase > 0)
-                    {
-                        _wizardPlot.PlotVal.set_XData(ip, k1, 0, xpt);
-                        _wizardPlot.PlotVal.set_YData(ip, k1, 0, y1Phase);
-                        ++k1;
-                    }
-                    if (y2Phase > 0)
-                    {
-                        _wizardPlot.PlotVal.set_XData(ip, k1, 0, ypt);
-                        _wizardPlot.PlotVal.set_YData(ip, k1, 0, y2Phase);
-                    }
-                    ip++;
 
                     break;
 

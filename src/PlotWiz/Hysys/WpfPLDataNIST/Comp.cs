@@ -970,7 +970,7 @@ namespace WpfPLDataNIST
                 retUnit = node[System.Type.Missing].ToString();
             }
 
-            string pressBase = node.Elements.get_Label(0, -7);
+            string pressBase = node != null ? node.Elements.get_Label(0, -7) : string.Empty;
             if (!string.IsNullOrEmpty(retUnit))
             {
                 if (!string.IsNullOrEmpty(pressBase))
