@@ -51,8 +51,7 @@ namespace WpfPLDataNIST
 
             if (_imgIcon == null)
             {
-                System.Reflection.Assembly.GetExecutingAssembly();
-                System.IO.Stream IconStream = System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream(_help.GetIconResource(_type));
+                Stream IconStream = Assembly.GetExecutingAssembly().GetManifestResourceStream(_help.GetIconResource(_type));
                 _imgIcon = new Bitmap(IconStream);
             }
         }

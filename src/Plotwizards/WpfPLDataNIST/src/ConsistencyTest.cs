@@ -400,8 +400,7 @@ namespace WpfPLDataNIST
             if (_AllDataArray == null)
                 return;
 
-            ArrayList A0AllDataArray = new ArrayList();
-            A0AllDataArray = _AllDataArray[0] as ArrayList;
+            ArrayList A0AllDataArray = _AllDataArray[0] as ArrayList;
             if (A0AllDataArray == null)
                 return;
 
@@ -438,7 +437,7 @@ namespace WpfPLDataNIST
                 ArrayT7Y1Expt = A0AllDataArray[19] as ArrayList;
                 ArrayT6Y1Expt = A0AllDataArray[20] as ArrayList;
                 ArrayT6End = A0AllDataArray[21] as ArrayList;
-                ArrayT2dPP = A0AllDataArray[22] as ArrayList; ;
+                ArrayT2dPP = A0AllDataArray[22] as ArrayList;
                 ArrayT2dY = A0AllDataArray[23] as ArrayList;
                 ArrayT7dPP = A0AllDataArray[24] as ArrayList;
                 ArrayT7dY = A0AllDataArray[25] as ArrayList;
@@ -578,13 +577,12 @@ namespace WpfPLDataNIST
 
                     for (int i = 0; i < CalcCurvePoints; i++)
                     {
-                        int k = i;
                         double x = 0.0 + (double)i / (CalcCurvePoints - 1);
                         double y = 0.0;
                         if (x >= 0 && y >= 0)
                         {
-                            _wizardPlot.PlotVal.set_XData(ip, k, 0, x);
-                            _wizardPlot.PlotVal.set_YData(ip, k, 0, y);
+                            _wizardPlot.PlotVal.set_XData(ip, i, 0, x);
+                            _wizardPlot.PlotVal.set_YData(ip, i, 0, y);
                         }
 
                     }
@@ -598,13 +596,12 @@ namespace WpfPLDataNIST
                     }
                     for (int i = 0; i < ArrayT1lnGam12.Count; i++)
                     {
-                        int k = i;
                         double x = double.Parse(ArrayExpX1[i].ToString());
                         double y = double.Parse(ArrayT1lnGam12[i].ToString());
                         if (x > 0.0 && x < 1.0)
                         {
-                            _wizardPlot.PlotVal.set_XData(ip, k, 0, x);
-                            _wizardPlot.PlotVal.set_YData(ip, k, 0, y);
+                            _wizardPlot.PlotVal.set_XData(ip, i, 0, x);
+                            _wizardPlot.PlotVal.set_YData(ip, i, 0, y);
                         }
 
                     }
@@ -619,11 +616,10 @@ namespace WpfPLDataNIST
 
                     for (int i = 0; i < ArrayT1lnGam12Calc.Count; i++)
                     {
-                        int k = i;
                         double x = 0.0 + (double)i / (CalcCurvePoints - 1);
                         double y = double.Parse(ArrayT1lnGam12Calc[i].ToString());
-                        _wizardPlot.PlotVal.set_XData(ip, k, 0, x);
-                        _wizardPlot.PlotVal.set_YData(ip, k, 0, y);
+                        _wizardPlot.PlotVal.set_XData(ip, i, 0, x);
+                        _wizardPlot.PlotVal.set_YData(ip, i, 0, y);
                     }
                     ip++;
 
@@ -642,7 +638,6 @@ namespace WpfPLDataNIST
                     }
                     for (int i = 0; i < ArrayExpX1.Count; i++)
                     {
-                        int k = i;
                         double x = double.Parse(ArrayExpX1[i].ToString());
                         double y = 0.0;
                         if (typeTemp == (int)TempOrPres.TEMPERATURE)
@@ -656,8 +651,8 @@ namespace WpfPLDataNIST
 
                         if (x >= 0 && y >= 0)
                         {
-                            _wizardPlot.PlotVal.set_XData(ip, k, 0, x);
-                            _wizardPlot.PlotVal.set_YData(ip, k, 0, y);
+                            _wizardPlot.PlotVal.set_XData(ip, i, 0, x);
+                            _wizardPlot.PlotVal.set_YData(ip, i, 0, y);
                         }
                     }
                     ip++;
@@ -673,7 +668,6 @@ namespace WpfPLDataNIST
                     }
                     for (int i = 0; i < ArrayT2Y1Expt.Count; i++)
                     {
-                        int k = i;
                         double x = double.Parse(ArrayT2Y1Expt[i].ToString());
                         double y = 0.0;
                         if (typeTemp == (int)TempOrPres.TEMPERATURE)
@@ -687,8 +681,8 @@ namespace WpfPLDataNIST
 
                         if (x >= 0 && y >= 0)
                         {
-                            _wizardPlot.PlotVal.set_XData(ip, k, 0, x);
-                            _wizardPlot.PlotVal.set_YData(ip, k, 0, y);
+                            _wizardPlot.PlotVal.set_XData(ip, i, 0, x);
+                            _wizardPlot.PlotVal.set_YData(ip, i, 0, y);
                         }
                     }
                     ip++;
@@ -704,7 +698,6 @@ namespace WpfPLDataNIST
                     }
                     for (int i = 0; i < ArrayT2X1Calc.Count; i++)
                     {
-                        int k = i;
                         double x = double.Parse(ArrayT2X1Calc[i].ToString());
                         double y = 0.0;
                         if (typeTemp == (int)TempOrPres.TEMPERATURE)
@@ -717,8 +710,8 @@ namespace WpfPLDataNIST
                         }
                         if (x >= 0 && y >= 0)
                         {
-                            _wizardPlot.PlotVal.set_XData(ip, k, 0, x);
-                            _wizardPlot.PlotVal.set_YData(ip, k, 0, y);
+                            _wizardPlot.PlotVal.set_XData(ip, i, 0, x);
+                            _wizardPlot.PlotVal.set_YData(ip, i, 0, y);
                         }
                     }
                     ip++;
@@ -734,7 +727,6 @@ namespace WpfPLDataNIST
                     }
                     for (int i = 0; i < ArrayT2Y1Calc.Count; i++)
                     {
-                        int k = i;
                         double x = double.Parse(ArrayT2Y1Calc[i].ToString());
                         double y = 0.0;
                         if (typeTemp == (int)TempOrPres.TEMPERATURE)
@@ -747,8 +739,8 @@ namespace WpfPLDataNIST
                         }
                         if (x >= 0 && y >= 0)
                         {
-                            _wizardPlot.PlotVal.set_XData(ip, k, 0, x);
-                            _wizardPlot.PlotVal.set_YData(ip, k, 0, y);
+                            _wizardPlot.PlotVal.set_XData(ip, i, 0, x);
+                            _wizardPlot.PlotVal.set_YData(ip, i, 0, y);
                         }
                     }
                     ip++;
@@ -765,13 +757,12 @@ namespace WpfPLDataNIST
 
                     for (int i = 0; i < ArrayExpX1.Count; i++)
                     {
-                        int k = i;
                         double x = 0.0 + (double)i / (ArrayExpX1.Count - 1);
                         double y = 0.0;
                         if (x >= 0 && y >= 0)
                         {
-                            _wizardPlot.PlotVal.set_XData(ip, k, 0, x);
-                            _wizardPlot.PlotVal.set_YData(ip, k, 0, y);
+                            _wizardPlot.PlotVal.set_XData(ip, i, 0, x);
+                            _wizardPlot.PlotVal.set_YData(ip, i, 0, y);
                         }
 
                     }
@@ -788,13 +779,12 @@ namespace WpfPLDataNIST
                     }
                     for (int i = 0; i < ArrayExpX1.Count; i++)
                     {
-                        int k = i;
                         double x = double.Parse(ArrayExpX1[i].ToString());
                         double y1 = double.Parse(ArrayT3lnGE12Calc[i].ToString());
                         double y2 = double.Parse(ArrayT1lnGam12[i].ToString());
                         double y = (y1 - y2) * 100.0;
-                        _wizardPlot.PlotVal.set_XData(ip, k, 0, x);
-                        _wizardPlot.PlotVal.set_YData(ip, k, 0, y);
+                        _wizardPlot.PlotVal.set_XData(ip, i, 0, x);
+                        _wizardPlot.PlotVal.set_YData(ip, i, 0, y);
                     }
                     ip++;
 
@@ -812,13 +802,12 @@ namespace WpfPLDataNIST
                     }
                     for (int i = 0; i < ArrayExpX1.Count; i++)
                     {
-                        int k = i;
                         double x = double.Parse(ArrayExpX1[i].ToString());
                         double y = double.Parse(ArrayT3lnGam1[i].ToString());
                         if (x > 0 && x < 1)
                         {
-                            _wizardPlot.PlotVal.set_XData(ip, k, 0, x);
-                            _wizardPlot.PlotVal.set_YData(ip, k, 0, y);
+                            _wizardPlot.PlotVal.set_XData(ip, i, 0, x);
+                            _wizardPlot.PlotVal.set_YData(ip, i, 0, y);
                         }
 
                     }
@@ -835,13 +824,12 @@ namespace WpfPLDataNIST
                     }
                     for (int i = 0; i < ArrayExpX1.Count; i++)
                     {
-                        int k = i;
                         double x = double.Parse(ArrayExpX1[i].ToString());
                         double y = double.Parse(ArrayT3lnGam2[i].ToString());
                         if (x > 0.0 && x < 1.0)
                         {
-                            _wizardPlot.PlotVal.set_XData(ip, k, 0, x);
-                            _wizardPlot.PlotVal.set_YData(ip, k, 0, y);
+                            _wizardPlot.PlotVal.set_XData(ip, i, 0, x);
+                            _wizardPlot.PlotVal.set_YData(ip, i, 0, y);
                         }
 
                     }
@@ -858,15 +846,14 @@ namespace WpfPLDataNIST
                     }
                     for (int i = 0; i < ArrayExpX1.Count; i++)
                     {
-                        int k = i;
                         double x = double.Parse(ArrayExpX1[i].ToString());
                         double y1 = double.Parse(ArrayT3lnGam1[i].ToString());
                         double y2 = double.Parse(ArrayT3lnGam2[i].ToString());
                         double y = (x * y1 + (1 - x) * y2) / x / (1 - x);
                         if (x > 0.0 && x < 1.0)
                         {
-                            _wizardPlot.PlotVal.set_XData(ip, k, 0, x);
-                            _wizardPlot.PlotVal.set_YData(ip, k, 0, y);
+                            _wizardPlot.PlotVal.set_XData(ip, i, 0, x);
+                            _wizardPlot.PlotVal.set_YData(ip, i, 0, y);
                         }
 
                     }
@@ -884,12 +871,11 @@ namespace WpfPLDataNIST
 
                     for (int i = 0; i < ArrayT4lnGam1Calc.Count; i++)
                     {
-                        int k = i;
                         double x = 0.0 + (double)i / (CalcCurvePoints - 1);
                         double y = double.Parse(ArrayT4lnGam1Calc[i].ToString());
 
-                        _wizardPlot.PlotVal.set_XData(ip, k, 0, x);
-                        _wizardPlot.PlotVal.set_YData(ip, k, 0, y);
+                        _wizardPlot.PlotVal.set_XData(ip, i, 0, x);
+                        _wizardPlot.PlotVal.set_YData(ip, i, 0, y);
                     }
                     ip++;
 
@@ -905,12 +891,11 @@ namespace WpfPLDataNIST
 
                     for (int i = 0; i < ArrayT4lnGam2Calc.Count; i++)
                     {
-                        int k = i;
                         double x = 0.0 + (double)i / (CalcCurvePoints - 1);
                         double y = double.Parse(ArrayT4lnGam2Calc[i].ToString());
 
-                        _wizardPlot.PlotVal.set_XData(ip, k, 0, x);
-                        _wizardPlot.PlotVal.set_YData(ip, k, 0, y);
+                        _wizardPlot.PlotVal.set_XData(ip, i, 0, x);
+                        _wizardPlot.PlotVal.set_YData(ip, i, 0, y);
                     }
                     ip++;
 
@@ -926,12 +911,11 @@ namespace WpfPLDataNIST
 
                     for (int i = 0; i < ArrayT4lnGE12Calc.Count; i++)
                     {
-                        int k = i;
                         double x = 0.0 + (double)i / (CalcCurvePoints - 1);
                         double y = double.Parse(ArrayT4lnGE12Calc[i].ToString());
 
-                        _wizardPlot.PlotVal.set_XData(ip, k, 0, x);
-                        _wizardPlot.PlotVal.set_YData(ip, k, 0, y);
+                        _wizardPlot.PlotVal.set_XData(ip, i, 0, x);
+                        _wizardPlot.PlotVal.set_YData(ip, i, 0, y);
                     }
                     ip++;
                     break;
@@ -949,7 +933,6 @@ namespace WpfPLDataNIST
                     }
                     for (int i = 0; i < ArrayExpX1.Count; i++)
                     {
-                        int k = i;
                         double x = double.Parse(ArrayExpX1[i].ToString());
                         double y = 0.0;
                         if (typeTemp == (int)TempOrPres.TEMPERATURE)
@@ -962,8 +945,8 @@ namespace WpfPLDataNIST
                         }
                         if (x >= 0 && y >= 0)
                         {
-                            _wizardPlot.PlotVal.set_XData(ip, k, 0, x);
-                            _wizardPlot.PlotVal.set_YData(ip, k, 0, y);
+                            _wizardPlot.PlotVal.set_XData(ip, i, 0, x);
+                            _wizardPlot.PlotVal.set_YData(ip, i, 0, y);
                         }
 
                     }
@@ -980,7 +963,6 @@ namespace WpfPLDataNIST
                     }
                     for (int i = 0; i < ArrayT7Y1Expt.Count; i++)
                     {
-                        int k = i;
                         double x = double.Parse(ArrayT7Y1Expt[i].ToString());
                         double y = 0.0;
                         if (typeTemp == (int)TempOrPres.TEMPERATURE)
@@ -993,8 +975,8 @@ namespace WpfPLDataNIST
                         }
                         if (x >= 0 && y >= 0)
                         {
-                            _wizardPlot.PlotVal.set_XData(ip, k, 0, x);
-                            _wizardPlot.PlotVal.set_YData(ip, k, 0, y);
+                            _wizardPlot.PlotVal.set_XData(ip, i, 0, x);
+                            _wizardPlot.PlotVal.set_YData(ip, i, 0, y);
                         }
 
                     }
@@ -1011,7 +993,6 @@ namespace WpfPLDataNIST
                     }
                     for (int i = 0; i < ArrayT7X1Calc.Count; i++)
                     {
-                        int k = i;
                         double x = double.Parse(ArrayT7X1Calc[i].ToString());
                         double y = 0.0;
                         if (typeTemp == (int)TempOrPres.TEMPERATURE)
@@ -1026,8 +1007,8 @@ namespace WpfPLDataNIST
 
                         if (x >= 0 && y >= 0)
                         {
-                            _wizardPlot.PlotVal.set_XData(ip, k, 0, x);
-                            _wizardPlot.PlotVal.set_YData(ip, k, 0, y);
+                            _wizardPlot.PlotVal.set_XData(ip, i, 0, x);
+                            _wizardPlot.PlotVal.set_YData(ip, i, 0, y);
                         }
                     }
                     ip++;
@@ -1043,7 +1024,6 @@ namespace WpfPLDataNIST
                     }
                     for (int i = 0; i < ArrayT7Y1Calc.Count; i++)
                     {
-                        int k = i;
                         double x = double.Parse(ArrayT7Y1Calc[i].ToString());
                         double y = 0.0;
                         if (typeTemp == (int)TempOrPres.TEMPERATURE)
@@ -1056,8 +1036,8 @@ namespace WpfPLDataNIST
                         }
                         if (x >= 0 && y >= 0)
                         {
-                            _wizardPlot.PlotVal.set_XData(ip, k, 0, x);
-                            _wizardPlot.PlotVal.set_YData(ip, k, 0, y);
+                            _wizardPlot.PlotVal.set_XData(ip, i, 0, x);
+                            _wizardPlot.PlotVal.set_YData(ip, i, 0, y);
                         }
                     }
                     ip++;
@@ -1077,7 +1057,6 @@ namespace WpfPLDataNIST
                     }
                     for (int i = 0; i < ArrayExpX1.Count; i++)
                     {
-                        int k = i;
                         double x = double.Parse(ArrayExpX1[i].ToString());
                         double y = 0.0;
                         if (typeTemp == (int)TempOrPres.TEMPERATURE)
@@ -1090,8 +1069,8 @@ namespace WpfPLDataNIST
                         }
                         if (x >= 0 && y >= 0)
                         {
-                            _wizardPlot.PlotVal.set_XData(ip, k, 0, x);
-                            _wizardPlot.PlotVal.set_YData(ip, k, 0, y);
+                            _wizardPlot.PlotVal.set_XData(ip, i, 0, x);
+                            _wizardPlot.PlotVal.set_YData(ip, i, 0, y);
                         }
                     }
                     ip++;
@@ -1106,7 +1085,6 @@ namespace WpfPLDataNIST
                         }
                         for (int i = 0; i < ArrayT6Y1Expt.Count; i++)
                         {
-                            int k = i;
                             double x = double.Parse(ArrayT6Y1Expt[i].ToString());
                             double y = 0.0;
                             if (typeTemp == (int)TempOrPres.TEMPERATURE)
@@ -1119,8 +1097,8 @@ namespace WpfPLDataNIST
                             }
                             if (x >= 0 && y >= 0)
                             {
-                                _wizardPlot.PlotVal.set_XData(ip, k, 0, x);
-                                _wizardPlot.PlotVal.set_YData(ip, k, 0, y);
+                                _wizardPlot.PlotVal.set_XData(ip, i, 0, x);
+                                _wizardPlot.PlotVal.set_YData(ip, i, 0, y);
                             }
                         }
                         ip++;
@@ -1195,13 +1173,12 @@ namespace WpfPLDataNIST
 
                     for (int i = 0; i < ArrayExpX1.Count; i++)
                     {
-                        int k = i;
                         double x = 0.0 + (double)i / (ArrayExpX1.Count - 1);
                         double y = 0.0;
                         if (x >= 0 && y >= 0)
                         {
-                            _wizardPlot.PlotVal.set_XData(ip, k, 0, x);
-                            _wizardPlot.PlotVal.set_YData(ip, k, 0, y);
+                            _wizardPlot.PlotVal.set_XData(ip, i, 0, x);
+                            _wizardPlot.PlotVal.set_YData(ip, i, 0, y);
                         }
                     }
                     ip++;
@@ -1219,7 +1196,6 @@ namespace WpfPLDataNIST
                     }
                     for (int i = 0; i < ArrayExpX1.Count; i++)
                     {
-                        int k = i;
                         double x = double.Parse(ArrayExpX1[i].ToString());
                         double y;
                         if (_wizardPlot.basis == (int)PlotType.VANNDEV)
@@ -1231,8 +1207,8 @@ namespace WpfPLDataNIST
                             y = double.Parse(ArrayT7dPP[i].ToString());
                         }
 
-                        _wizardPlot.PlotVal.set_XData(ip, k, 0, x);
-                        _wizardPlot.PlotVal.set_YData(ip, k, 0, y);
+                        _wizardPlot.PlotVal.set_XData(ip, i, 0, x);
+                        _wizardPlot.PlotVal.set_YData(ip, i, 0, y);
                     }
                     ip++;
 
@@ -1249,7 +1225,6 @@ namespace WpfPLDataNIST
                     }
                     for (int i = 0; i < ArrayExpX1.Count; i++)
                     {
-                        int k = i;
                         double x = double.Parse(ArrayExpX1[i].ToString());
                         double y;
                         if (_wizardPlot.basis == (int)PlotType.VANNDEV)
@@ -1260,8 +1235,8 @@ namespace WpfPLDataNIST
                         {
                             y = double.Parse(ArrayT7dY[i].ToString());
                         }
-                        _wizardPlot.PlotVal.set_XData(ip, k, 0, x);
-                        _wizardPlot.PlotVal.set_YData(ip, k, 0, y);
+                        _wizardPlot.PlotVal.set_XData(ip, i, 0, x);
+                        _wizardPlot.PlotVal.set_YData(ip, i, 0, y);
                     }
                     ip++;
                     break;

@@ -135,88 +135,71 @@ namespace WpfPLDataNIST
             {
                 if (strType == supportedTypes[0]) // T-xy
                 {
-                    IRibbonPlotWizardType selectRibbonPlotWizardType = new Comp(strType);
-                    _dicTagIdToPlotType.Add(strType, selectRibbonPlotWizardType);
+                    _dicTagIdToPlotType.Add(strType, new Comp(strType));
                 }
                 else if (strType == supportedTypes[1]) // P-xy
                 {
-                    IRibbonPlotWizardType selectRibbonPlotWizardType = new Comp(strType);
-                    _dicTagIdToPlotType.Add(strType, selectRibbonPlotWizardType);
+                    _dicTagIdToPlotType.Add(strType, new Comp(strType));
                 }
                 else if (strType == supportedTypes[2]) // T-x
                 {
-                    IRibbonPlotWizardType selectRibbonPlotWizardType = new Comp(strType);
-                    _dicTagIdToPlotType.Add(strType, selectRibbonPlotWizardType);
+                    _dicTagIdToPlotType.Add(strType, new Comp(strType));
                 }
                 else if (strType == supportedTypes[3]) // P-x
                 {
-                    IRibbonPlotWizardType selectRibbonPlotWizardType = new Comp(strType);
-                    _dicTagIdToPlotType.Add(strType, selectRibbonPlotWizardType);
+                    _dicTagIdToPlotType.Add(strType, new Comp(strType));
                 }
                 else if (strType == supportedTypes[4]) // y-x
                 {
-                    IRibbonPlotWizardType selectRibbonPlotWizardType = new Comp(strType);
-                    _dicTagIdToPlotType.Add(strType, selectRibbonPlotWizardType);
+                    _dicTagIdToPlotType.Add(strType, new Comp(strType));
                 }
                 else if (strType == supportedTypes[5]) // T-xx
                 {
-                    IRibbonPlotWizardType selectRibbonPlotWizardType = new Comp(strType);
-                    _dicTagIdToPlotType.Add(strType, selectRibbonPlotWizardType);
+                    _dicTagIdToPlotType.Add(strType, new Comp(strType));
                 }
                 else if (strType == supportedTypes[6]) // P-xx
                 {
-                    IRibbonPlotWizardType selectRibbonPlotWizardType = new Comp(strType);
-                    _dicTagIdToPlotType.Add(strType, selectRibbonPlotWizardType);
+                    _dicTagIdToPlotType.Add(strType, new Comp(strType));
                 }
                 else if (strType == supportedTypes[7])//prop-x
                 {
-                    IRibbonPlotWizardType selectRibbonPlotWizardType = new Comp(strType);
-                    _dicTagIdToPlotType.Add(strType, selectRibbonPlotWizardType);
+                    _dicTagIdToPlotType.Add(strType, new Comp(strType));
                 }
                 else if (strType == supportedTypes[8])//prop-t
                 {
-                    IRibbonPlotWizardType selectRibbonPlotWizardType = new Comp(strType);
-                    _dicTagIdToPlotType.Add(strType, selectRibbonPlotWizardType);
+                    _dicTagIdToPlotType.Add(strType, new Comp(strType));
                 }
                 else if (strType == supportedTypes[9]) // Herington
                 {
-                    IRibbonPlotWizardType selectRibbonPlotWizardType = new ConsistencyTest(strType);
-                    _dicTagIdToPlotType.Add(strType, selectRibbonPlotWizardType);
+                    _dicTagIdToPlotType.Add(strType, new ConsistencyTest(strType));
                 }
                 else if (strType == supportedTypes[10]) // VanNess
                 {
-                    IRibbonPlotWizardType selectRibbonPlotWizardType = new ConsistencyTest(strType);
-                    _dicTagIdToPlotType.Add(strType, selectRibbonPlotWizardType);
+                    _dicTagIdToPlotType.Add(strType, new ConsistencyTest(strType));
                 }
                 else if (strType == supportedTypes[11])//Point
                 {
-                    IRibbonPlotWizardType selectRibbonPlotWizardType = new ConsistencyTest(strType);
-                    _dicTagIdToPlotType.Add(strType, selectRibbonPlotWizardType);
+                    _dicTagIdToPlotType.Add(strType, new ConsistencyTest(strType));
                 }
                 else if (strType == supportedTypes[12]) // Infinite
                 {
-                    IRibbonPlotWizardType selectRibbonPlotWizardType = new ConsistencyTest(strType);
-                    _dicTagIdToPlotType.Add(strType, selectRibbonPlotWizardType);
+                    _dicTagIdToPlotType.Add(strType, new ConsistencyTest(strType));
                 }
                 else if (strType == supportedTypes[13]) // EOS
                 {
-                    IRibbonPlotWizardType selectRibbonPlotWizardType = new ConsistencyTest(strType);
-                    _dicTagIdToPlotType.Add(strType, selectRibbonPlotWizardType);
+                    _dicTagIdToPlotType.Add(strType, new ConsistencyTest(strType));
                 }
                 else if (strType == supportedTypes[14]) // Endpoint
                 {
-                    IRibbonPlotWizardType selectRibbonPlotWizardType = new ConsistencyTest(strType);
-                    _dicTagIdToPlotType.Add(strType, selectRibbonPlotWizardType);
+                    _dicTagIdToPlotType.Add(strType, new ConsistencyTest(strType));
                 }
                 else if (strType == supportedTypes[15]) // VanNDev
                 {
-                    IRibbonPlotWizardType selectRibbonPlotWizardType = new ConsistencyTest(strType);
-                    _dicTagIdToPlotType.Add(strType, selectRibbonPlotWizardType);
+                    _dicTagIdToPlotType.Add(strType, new ConsistencyTest(strType));
                 }
                 else if (strType == supportedTypes[16]) // EOSDev
                 {
-                    IRibbonPlotWizardType selectRibbonPlotWizardType = new ConsistencyTest(strType);
-                    _dicTagIdToPlotType.Add(strType, selectRibbonPlotWizardType);
+                    _dicTagIdToPlotType.Add(strType, new ConsistencyTest(strType));
                 }
 
             }

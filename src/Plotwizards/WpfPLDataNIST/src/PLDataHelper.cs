@@ -94,7 +94,7 @@ namespace WpfPLDataNIST
             List<int> e = new List<int>();
             if (DataArrayList != null)
             {
-                int h = (DataArrayList[0] as System.Collections.ArrayList).Count;
+                int h = (DataArrayList[0] as ArrayList).Count;
                 for (int i = 0; i < h; i++)
                 {
                     e.Add(i);

@@ -198,7 +198,6 @@ namespace WpfPLDataNIST
             if (_imgIcon == null)
             {
 
-                Assembly asm = Assembly.GetExecutingAssembly();
                 Stream iconStream = Assembly.GetExecutingAssembly().GetManifestResourceStream(_help.GetIconResource(""));
                 _imgIcon = new Bitmap(iconStream);
             }
@@ -234,8 +233,7 @@ namespace WpfPLDataNIST
             _AllDataArray = oAllDataArray as ArrayList;
             VarNames = new string[] { "Input/CIDS", "Input/USE", "Input/VALUE" };
             // Obtain plotname title
-            string sgenTitle = WpfPLDataResources.TriangularTitle;
-            _wizardPlot.PlotVal.Title = sgenTitle;
+            _wizardPlot.PlotVal.Title = WpfPLDataResources.TriangularTitle;
         }
 
 
