@@ -554,10 +554,10 @@ namespace WpfPLDataNIST
             {
                 datarun = data;
             }
-            string rawPropert, cpormix;
+            string rawPropert, propUnit;
 
             rawPropert = _AllDataArray[6] as string;
-            cpormix = _AllDataArray[7] as string;
+            propUnit = _AllDataArray[7] as string;
             if (datarun == null)
             {
                 return false;
@@ -571,8 +571,8 @@ namespace WpfPLDataNIST
                     icount++;
                     if (!XPropName.Contains(rawPropert))
                         XPropName.Add(rawPropert);
-                    if (!XPropUnit.Contains(cpormix))
-                        XPropUnit.Add(cpormix);
+                    if (!XPropUnit.Contains(propUnit))
+                        XPropUnit.Add(propUnit);
                     if (!XPropc.Contains(i))
                         XPropc.Add(i);
                 }
@@ -659,8 +659,8 @@ namespace WpfPLDataNIST
             {
                 return bret;
             }
-            const int idim = 1;
-            ArrayList data = _AllDataArray[idim] as ArrayList;
+            const int NX = 1;
+            ArrayList data = _AllDataArray[NX] as ArrayList;
             if (data == null)
             {
                 return false;
@@ -691,7 +691,7 @@ namespace WpfPLDataNIST
             XPropc.Clear();
             const int NPROP = 0;
             string rawPropert = _AllDataArray[6] as string;
-            string cpormix = _AllDataArray[7] as string;
+            string propUnit = _AllDataArray[7] as string;
             ArrayList data;
             if (rawPropert == "Binary VLE")
             {
@@ -713,8 +713,8 @@ namespace WpfPLDataNIST
                     icount++;
                     if (!XPropName.Contains(rawPropert))
                         XPropName.Add(rawPropert);
-                    if (!XPropUnit.Contains(cpormix))
-                        XPropUnit.Add(cpormix);
+                    if (!XPropUnit.Contains(propUnit))
+                        XPropUnit.Add(propUnit);
                     if (!XPropc.Contains(i))
                         XPropc.Add(i);
                 }
@@ -738,7 +738,7 @@ namespace WpfPLDataNIST
             XPropc.Clear();
             ArrayList data = _AllDataArray[0] as ArrayList;
             string rawPropert = _AllDataArray[6] as string;
-            string cpormix = _AllDataArray[7] as string;
+            string propUnit = _AllDataArray[7] as string;
             if (data == null)
             {
                 return false;
@@ -751,8 +751,8 @@ namespace WpfPLDataNIST
                     icount++;
                     if (!XPropName.Contains(rawPropert))
                         XPropName.Add(rawPropert);
-                    if (!XPropUnit.Contains(cpormix))
-                        XPropUnit.Add(cpormix);
+                    if (!XPropUnit.Contains(propUnit))
+                        XPropUnit.Add(propUnit);
                     if (!XPropc.Contains(i))
                         XPropc.Add(i);
                 }

@@ -80,10 +80,10 @@ namespace WpfPLDataNIST
         {
             // Check for mixture node in results section
             bool result = false;
-            IHNode hnDEN_MASS = Context.FindNode(varName);
-            if (hnDEN_MASS != null)
+            IHNode hnNode = Context.FindNode(varName);
+            if (hnNode != null)
             {
-                if (hnDEN_MASS.Elements.Count > 0)
+                if (hnNode.Elements.Count > 0)
                     result = true;
             }
 
@@ -160,21 +160,21 @@ namespace WpfPLDataNIST
             }
         }
         // Helper function to join a collection of strings along with a delimiter
-        public string Join(List<string> xW, string sFill, bool bTrail = false)
+        public string Join(List<string> lsStrings, string sFill, bool bTrail = false)
         {
             string rVal = "";
 
-            for (int i = 0; i < xW.Count; i++)
+            for (int i = 0; i < lsStrings.Count; i++)
             {
-                if (!string.IsNullOrEmpty(xW[i]))
+                if (!string.IsNullOrEmpty(lsStrings[i]))
                 {
-                    rVal += xW[i];
-                    if (((i != (xW.Count - 1)) | bTrail))
+                    rVal += lsStrings[i];
+                    if (i != lsStrings.Count - 1 || bTrail)
                     {
                         rVal += sFill;
                     }
                 }
-                else if ((((i == (xW.Count - 1)) & bTrail) & (rVal.Length == 0)))
+                else if (i == lsStrings.Count - 1 && bTrail && rVal.Length == 0)
                 {
                     rVal = sFill;
                 }
